@@ -20,10 +20,12 @@ namespace medit.Tests
         {
             using (var f = new FormDriver("abc\r\nABC\r\nabc"))
             {
+                var dialog = f.Get<FindReplaceForm>("_findReplaceForm");
+                dialog.Controls.Find("textFindWord", false)[0].Text = "abc";
                 f.Doc.SetSelection(10, 13);
-                f.Call("DoFindNext", "abc", false, true);
+                f.Call("_findReplaceForm_FormClickEvent", dialog, new FormClickEventArgs { clickedItem = "FindNext" });
                 AssertSelection(f, 0, 3);
-                f.Call("DoFindPrev", "abc", false, true);
+                f.Call("_findReplaceForm_FormClickEvent", dialog, new FormClickEventArgs { clickedItem = "FindPrev" });
                 AssertSelection(f, 10, 13);
             }
         }
