@@ -227,7 +227,7 @@ namespace medit
         public static string GetConfigFullPath()
         {
             var appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            return Path.Combine(Path.Combine(appData, "medit"), "config.xml");
+            return Path.Combine(appData, "medit", "config.xml");
         }
 
         public static bool TryPrepareFolder(string dir)
