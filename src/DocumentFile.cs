@@ -275,7 +275,7 @@ namespace medit {
 			// State changes only after decoding succeeds, so a failed open leaves the previous
 			// path and encoding in place.
 			CurrentEncoding = enc;
-			FullPath = path;
+			FullPath = Path.GetFullPath( path );
 			CanReinterpret = true;
 
 			return true;

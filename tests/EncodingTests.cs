@@ -54,6 +54,28 @@ namespace medit.Tests
         }
 
         [Fact]
+        public void SavesAFileOpenedByARelativeName()
+        {
+            var cwd = Directory.GetCurrentDirectory();
+            Write("r.txt", Encoding.Default.GetBytes("あ"));
+            try
+            {
+                Directory.SetCurrentDirectory(_dir);
+                using (var f = new FormDriver())
+                {
+                    f.Call("DoTryOpenFile", "r.txt");
+                    f.Doc.Replace("い", f.Doc.Length, f.Doc.Length);
+                    Assert.True(f.File.TrySaveFile(f.File.FullPath, f.File.CurrentEncoding));
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            Assert.Equal(Encoding.Default.GetBytes("あい"), File.ReadAllBytes(Path.Combine(_dir, "r.txt")));
+        }
+
+        [Fact]
         public void GuessesUtf8WhenACharacterIsCutAtTheLimit()
         {
             var text = new string('a', 1023) + "あ";
