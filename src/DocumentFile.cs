@@ -256,15 +256,15 @@ namespace medit {
 			if( !IsPathOkForOpen( path ) ) {
 				return false;
 			}
-			// The bytes are kept in _buffer so TryReloadWithEncoding can decode the same file
-			// again.
 			byte[] data = TryLoadFileAsBinary( path );
-			_buffer = data;
+			if( data == null ) {
+				return false;
+			}
 
 			// The encoding is guessed from the loaded bytes with an argument of 1024.
-			Encoding enc = Utilities.GetCode( _buffer, 1024 );
+			Encoding enc = Utilities.GetCode( data, 1024 );
 
-			string s = ByteArrayToString( _buffer, enc );
+			string s = ByteArrayToString( data, enc );
 			if( s == null ) {
 				return false;
 			}
@@ -273,7 +273,9 @@ namespace medit {
 			ReplaceText( s );
 
 			// State changes only after decoding succeeds, so a failed open leaves the previous
-			// path and encoding in place.
+			// path, encoding and bytes in place. The bytes are kept in _buffer so
+			// TryReloadWithEncoding can decode the same file again.
+			_buffer = data;
 			CurrentEncoding = enc;
 			FullPath = Path.GetFullPath( path );
 			CanReinterpret = true;
@@ -329,13 +331,15 @@ namespace medit {
 			}
 
 			int first, last;
+			bool dirty = this.CurrentDocument.IsDirty;
 			// The caret is saved because ReplaceText moves it to 0; note the out arguments go into
 			// last and first in that order, matching the restore below.
 			this.CurrentDocument.GetCaretIndex( out last, out first );
 
 			string s = this.CurrentDocument.Text;
 			s = Utilities.SetEolToCrLf( s );
-			// Goes through ReplaceText, so saving also clears the undo history.
+			// Goes through ReplaceText, so saving also clears the undo history and the dirty flag;
+			// a failed write sets the flag back.
 			ReplaceText( s );
 
 			byte[] buf = null;
@@ -363,18 +367,18 @@ namespace medit {
 			bool ret = true;
 			// FileMode.Create truncates an existing file, so a failed write can leave it partly
 			// written.
-			using( System.IO.FileStream fs = new System.IO.FileStream( path, System.IO.FileMode.Create ) ) {
-				try {
+			try {
+				using( System.IO.FileStream fs = new System.IO.FileStream( path, System.IO.FileMode.Create ) ) {
 					var bom = enc.GetPreamble();
 					if( bom.Length != 0 ) {
 						fs.Write( bom, 0, bom.Length );
 					}
 					fs.Write( buf, 0, buf.Length );
 				}
-				catch( Exception e ) {
-					LastErrorMessage = Properties.Resources.ErrorOnWrite + "\r\n" + e.Message;
-					ret = false;
-				}
+			}
+			catch( Exception e ) {
+				LastErrorMessage = Properties.Resources.ErrorOnWrite + "\r\n" + e.Message;
+				ret = false;
 			}
 
 			if( ret ) {
@@ -384,6 +388,9 @@ namespace medit {
 				// turned off.
 				CanReinterpret = false;
 				this.CurrentDocument.IsDirty = false;
+			}
+			else {
+				this.CurrentDocument.IsDirty = dirty;
 			}
 
 			this.CurrentDocument.SetCaretIndex( last, first );

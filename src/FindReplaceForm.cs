@@ -83,11 +83,14 @@ namespace medit
         /** 本フォームのクローズ時イベント */
         void FindReplaceForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Every close, including the Close button and Esc, is cancelled and turned into a
-            // hide. This keeps the instance and its entered text and options, so the Show methods
-            // can reopen it.
-            e.Cancel = true;
-            this.Hide();
+            // A close by the user, including the Close button and Esc, is cancelled and turned into
+            // a hide. This keeps the instance and its entered text and options, so the Show methods
+            // can reopen it. An application exit or session end goes through.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         /** 本フォームのアクティベイト時イベント */

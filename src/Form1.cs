@@ -1464,14 +1464,14 @@ namespace medit
             {
                 var dialogResult = this.AskSaveDocument();
                 // Yes saves, and No goes on without saving. Cancel or closing the box stops the
-                // caller.
+                // caller, and so does a save that was cancelled or failed.
                 switch (dialogResult)
                 {
                     case DialogResult.No:
                         break;
                     case DialogResult.Yes:
                         DoSaveFile();
-                        break;
+                        return _documentFile.CurrentDocument.IsDirty;
                     case DialogResult.Cancel:
                     default:
                         return true;

@@ -76,6 +76,30 @@ namespace medit.Tests
         }
 
         [Fact]
+        public void AFailedSaveKeepsTheEditsMarkedModified()
+        {
+            using (var f = new FormDriver("あ"))
+            {
+                Assert.False(f.File.TrySaveFile(_dir, Encoding.Default));
+                Assert.True(f.Doc.IsDirty);
+            }
+        }
+
+        [Fact]
+        public void AFileThatCannotBeReadLeavesTheOpenOneAsItWas()
+        {
+            var bytes = new UTF8Encoding(false).GetBytes("こんにちは");
+            using (var f = new FormDriver())
+            using (File.Open(Write("locked.txt", bytes), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                f.Call("DoTryOpenFile", Write("d.mk8", bytes));
+                Assert.False(f.File.TryOpenFile(Path.Combine(_dir, "locked.txt")));
+                Assert.True(f.File.TryReloadWithEncoding(Encoding.Default));
+                Assert.Equal(Encoding.Default.GetString(bytes), f.Doc.Text);
+            }
+        }
+
+        [Fact]
         public void GuessesUtf8WhenACharacterIsCutAtTheLimit()
         {
             var text = new string('a', 1023) + "あ";

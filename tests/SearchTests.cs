@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace medit.Tests
@@ -68,6 +70,22 @@ namespace medit.Tests
                 f.Call("DoReplaceAll", findWord, replaceWord, useRegex, matchCase);
                 Assert.Equal(expected, f.Doc.Text);
                 AssertSelection(f, expected.Length, expected.Length);
+            }
+        }
+
+        [Fact]
+        public void TheFindDialogHidesOnTheUsersCloseButLetsAnExitThrough()
+        {
+            using (var f = new FormDriver())
+            {
+                var dialog = f.Get<FindReplaceForm>("_findReplaceForm");
+                var closing = typeof(FindReplaceForm).GetMethod("FindReplaceForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
+                var byUser = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                var onExit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                closing.Invoke(dialog, new object[] { dialog, byUser });
+                closing.Invoke(dialog, new object[] { dialog, onExit });
+                Assert.True(byUser.Cancel);
+                Assert.False(onExit.Cancel);
             }
         }
 
