@@ -25,9 +25,9 @@ namespace medit {
 
         public void SetErrorLevel(Int32 level) {
             // Zero and negative values also fall into エラー.
-            if (level <= 1) { this.Level = medit.CheckResult.ErrorLevel.エラー; }
-            else if (level == 2) { this.Level = medit.CheckResult.ErrorLevel.警告; }
-            else { this.Level = medit.CheckResult.ErrorLevel.注意; }
+            if (level <= 1) { this.Level = ErrorLevel.エラー; }
+            else if (level == 2) { this.Level = ErrorLevel.警告; }
+            else { this.Level = ErrorLevel.注意; }
         }
 
         public ErrorLevel Level { get; set; }

@@ -31,7 +31,7 @@ namespace medit {
         public const Int32 LineLengthMax = 100;
         public const Int32 LineLengthDefault = 30;
 
-        private Int32 _lineLength = 30;
+        private Int32 _lineLength = LineLengthDefault;
 
         public Int32 LineLength
         {
@@ -84,11 +84,11 @@ namespace medit {
         public bool TryIncreaseLineLength() {
             // At the maximum of 100, 101 clamps back to 100, so this returns false and nothing
             // changes.
-            return this.TrySetLineLength( (Int32) (this._lineLength + 1));
+            return this.TrySetLineLength(this._lineLength + 1);
         }
 
         public bool TryDecreaseLineLength() {
-            return this.TrySetLineLength((Int32)(this._lineLength - 1));
+            return this.TrySetLineLength(this._lineLength - 1);
         }
 
 

@@ -403,7 +403,7 @@ namespace medit {
 			}
 			// Only encodings that LimitEncoding returns unchanged, compared by reference, are
 			// accepted; any other is silently ignored.
-			if( (Object)Utilities.LimitEncoding( enc ) != (Object)enc ) {
+			if( Utilities.LimitEncoding( enc ) != enc ) {
 				return;
 			}
 			CurrentEncoding = enc;
