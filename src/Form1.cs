@@ -479,7 +479,7 @@ namespace medit
         {
             _documentFile.ReplaceSelectedLines((string s) =>
             {
-                return Utilities.CovertStringAlnumToHalf(s);
+                return Utilities.ConvertStringAlnumToHalf(s);
             });
         }
         
@@ -487,7 +487,7 @@ namespace medit
         {
             _documentFile.ReplaceSelectedLines((string s) =>
             {
-                return Utilities.CovertStringAlnumKanaToFull(s);
+                return Utilities.ConvertStringAlnumKanaToFull(s);
             });
         }
 
@@ -910,12 +910,12 @@ namespace medit
                 {
                     return SearchReplaceResult.NotFoundInstance;
                 }
-                var pat = Utilities.RegexReplacePatternEscapeForWindows(replaceWord, findWord);
+                var replacePattern = Utilities.RegexReplacePatternEscapeForWindows(replaceWord, findWord);
                 // The replace word goes through RegexReplacePatternEscapeForWindows and then
                 // Regex.Unescape. Escapes such as \n or \t in the replacement are therefore real
                 // characters before Regex.Replace sees them.
-                var pat2 = System.Text.RegularExpressions.Regex.Unescape(pat);
-                var replace = regex.Replace(source, pat2);
+                var unescapedPattern = System.Text.RegularExpressions.Regex.Unescape(replacePattern);
+                var replace = regex.Replace(source, unescapedPattern);
                 return new SearchReplaceResult(replace);
             }
             catch (Exception)
@@ -1332,12 +1332,12 @@ namespace medit
                     return;
                 }
 
-                var findPattern2 = Utilities.RegexReplacePatternEscapeForWindows(replaceWord, findWord);
-                var findPattern3 = System.Text.RegularExpressions.Regex.Unescape(findPattern2);
+                var replacePattern = Utilities.RegexReplacePatternEscapeForWindows(replaceWord, findWord);
+                var unescapedPattern = System.Text.RegularExpressions.Regex.Unescape(replacePattern);
 
                 // In regex mode the pattern runs on the selected text alone, not the whole
                 // document, so anchors such as ^ and $ see only the selection.
-                parsedReplaceWord = regex.Replace(selectedWord, findPattern3);
+                parsedReplaceWord = regex.Replace(selectedWord, unescapedPattern);
             }
 
             result.Data = new Sgry.Azuki.SearchResult(begin, begin + parsedReplaceWord.Length);

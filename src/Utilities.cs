@@ -180,7 +180,7 @@ namespace medit
         /// <summary>
         /// 全角の英字と数字を半角にする。
         /// </summary>
-        public static string CovertStringAlnumToHalf(string s)
+        public static string ConvertStringAlnumToHalf(string s)
         {
             var sb = new StringBuilder(s);
             for (int i = 0; i < sb.Length; i++)
@@ -197,7 +197,7 @@ namespace medit
         /// <summary>
         /// 英数字・記号・半角カナを全角にする。濁点と半濁点は前のカナと合わせる。
         /// </summary>
-        public static string CovertStringAlnumKanaToFull(string s)
+        public static string ConvertStringAlnumKanaToFull(string s)
         {
             return Strings.StrConv(s, VbStrConv.Wide, 0x411);
         }
