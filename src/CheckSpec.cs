@@ -140,8 +140,8 @@ namespace medit {
             item = new CheckItem();
             item.Level = CheckResult.ErrorLevel.警告;
             item.Description = "半角記号があります。";
-            // Covers ASCII punctuation except the round brackets and quotation-mark range gap: !-'
-            // then *-/ then [-` then {-~, leaving ( and ) to the half-width bracket note.
+            // Covers the ASCII ranges !-' then *-/ then [-` then {-~, leaving ( and ) to the
+            // half-width bracket note; :;<=>?@ are not in these ranges.
             item.Regex = @"[!-'\*-/\[-`{-\~]";
             this.Items.Add(item);
 
