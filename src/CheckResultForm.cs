@@ -58,9 +58,12 @@ namespace medit
         /** 本フォームのクローズ時イベント */
         void CheckResultForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // 閉じずに隠して、次のチェックで再び表示する
-            e.Cancel = true;
-            this.Hide();
+            // 利用者が閉じたときは閉じずに隠して、次のチェックで再び表示する。終了やログオフは通す
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         /** 一覧のクリック時イベント */

@@ -74,18 +74,21 @@ namespace medit.Tests
         }
 
         [Fact]
-        public void TheFindDialogHidesOnTheUsersCloseButLetsAnExitThrough()
+        public void TheFindAndResultDialogsHideOnTheUsersCloseButLetAnExitThrough()
         {
             using (var f = new FormDriver())
             {
-                var dialog = f.Get<FindReplaceForm>("_findReplaceForm");
-                var closing = typeof(FindReplaceForm).GetMethod("FindReplaceForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
-                var byUser = new FormClosingEventArgs(CloseReason.UserClosing, false);
-                var onExit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
-                closing.Invoke(dialog, new object[] { dialog, byUser });
-                closing.Invoke(dialog, new object[] { dialog, onExit });
-                Assert.True(byUser.Cancel);
-                Assert.False(onExit.Cancel);
+                foreach (var name in new[] { "_findReplaceForm", "_checkResultForm" })
+                {
+                    var dialog = f.Get<Form>(name);
+                    var closing = dialog.GetType().GetMethod(dialog.GetType().Name + "_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var byUser = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    var onExit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                    closing.Invoke(dialog, new object[] { dialog, byUser });
+                    closing.Invoke(dialog, new object[] { dialog, onExit });
+                    Assert.True(byUser.Cancel, name);
+                    Assert.False(onExit.Cancel, name);
+                }
             }
         }
 
